@@ -82,6 +82,8 @@ public class AniManager : Singleton<AniManager> {
 				
 			HardButton.SetActive(true);
 
+			easyTween.Play();
+
 			normalTween.Play();
 				
 			hardtween.Play();
@@ -93,6 +95,8 @@ public class AniManager : Singleton<AniManager> {
 			PlayTween.PlayReverse();
 				
 			ExitTween.PlayReverse();
+				
+			easyTween.PlayReverse();
 				
 			normalTween.PlayReverse();
 				

@@ -10,8 +10,8 @@ public class LogoManager : Singleton<LogoManager> {
 
 	void Start () {
 
-		// Defaults to 0 here, while LoadGame defaults to 1.
-		HeroLevel = PlayerPrefs.GetInt("HeroLevel",0);
+		// A new hero is level 1, as in LoadGame.
+		HeroLevel = PlayerPrefs.GetInt("HeroLevel",1);
 
 		// Both labels must exist and be active when Start runs, or Find returns null.
 		LevelTitleLabel = GameObject.Find("LevelTitleLabel").GetComponent<UILabel>();
