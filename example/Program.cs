@@ -160,8 +160,9 @@ public static class Program
 
 	public static void Command(string line)
 	{
-		string[] words = line.Trim().Split(' ');
-		string rest = line.Trim().Substring(words[0].Length).Trim();
+		line = line.Trim();
+		string[] words = line.Split(' ');
+		string rest = line.Substring(words[0].Length).Trim();
 		try
 		{
 			switch (words[0])

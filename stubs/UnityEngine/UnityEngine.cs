@@ -241,9 +241,7 @@ namespace UnityEngine
 
 		public static void SetInt(string key, int value) { values[key] = value; }
 
-		public static string GetString(string key) { return GetString(key, ""); }
-
-		public static string GetString(string key, string defaultValue) { return values.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
+		public static string GetString(string key, string defaultValue = "") { return values.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
 
 		public static void SetString(string key, string value) { values[key] = value; }
 
