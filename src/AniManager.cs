@@ -72,6 +72,10 @@ public class AniManager : Singleton<AniManager> {
 
 			isChooseLevel = true;
 
+			isHide = false;
+
+			hidePadding = 0;
+
 			PlayTween.Play();
 				
 			ExitTween.Play();

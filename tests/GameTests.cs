@@ -86,6 +86,8 @@ public class GameTests
 		Assert.All(modes, name => Assert.Equal(2, GameObject.Find(name).transform.localPosition.x));
 		Run("wait 0.06");
 		Assert.All(modes, name => Assert.False(Shown(name)));
+		Run("click Play", "wait 0.3", "click Play", "wait 0.1", "click Play", "wait 0.5");
+		Assert.All(modes, name => Assert.True(Shown(name)));
 	}
 
 	[Fact]
