@@ -16,7 +16,7 @@ public class AniManager : Singleton<AniManager> {
 
 	private TweenPosition normalTween;
 
-	private TweenPosition hardtween;
+	private TweenPosition hardTween;
 
 	private bool isChooseLevel = false;
 
@@ -31,7 +31,7 @@ public class AniManager : Singleton<AniManager> {
 		
 		normalTween = NormalButton.GetComponent<TweenPosition>();
 		
-		hardtween = HardButton.GetComponent<TweenPosition>();
+		hardTween = HardButton.GetComponent<TweenPosition>();
 		
 	}
 
@@ -90,7 +90,7 @@ public class AniManager : Singleton<AniManager> {
 
 			normalTween.Play();
 				
-			hardtween.Play();
+			hardTween.Play();
 				
 		} else {
 
@@ -104,7 +104,7 @@ public class AniManager : Singleton<AniManager> {
 				
 			normalTween.PlayReverse();
 				
-			hardtween.PlayReverse();
+			hardTween.PlayReverse();
 				
 			isHide = true;
 						
