@@ -34,13 +34,13 @@ public class LoadGame : Singleton<LoadGame> {
 
 	private bool isAddExp = false;
 
-	private float isAddPadding = 0f;
+	private float addExpPadding = 0f;
 
 	public UILabel overTimerLabel;
 
 	public Transform  smashEffect;
 
-	private Transform smashPadding;
+	private Transform smashInstance;
 
 	private GoogleMobileADScript GoogleADMob;
 
@@ -99,11 +99,11 @@ public class LoadGame : Singleton<LoadGame> {
 		}
 
 		if (isAddExp){
-			isAddPadding += Time.deltaTime;
+			addExpPadding += Time.deltaTime;
 			
 			// Experience is added 25 at a time every 0.02 s; saving happens when addExp reports
 			// the reward is spent.
-			if (isAddPadding >= 0.02f){
+			if (addExpPadding >= 0.02f){
 				
 				if (!addExp()) {
 					
@@ -117,7 +117,7 @@ public class LoadGame : Singleton<LoadGame> {
 					
 				}
 				
-				isAddPadding = 0;
+				addExpPadding = 0;
 				
 			}
 			
@@ -259,8 +259,8 @@ public class LoadGame : Singleton<LoadGame> {
 	void ShowSmashEffect(Vector3 pos)
 	{
 		// A pool named "MemoryPool" must exist.
-		smashPadding = PoolManager.Pools["MemoryPool"].Spawn(smashEffect,pos,Quaternion.identity);
-		smashPadding.GetComponent<ParticleSystem>().Play();
+		smashInstance = PoolManager.Pools["MemoryPool"].Spawn(smashEffect,pos,Quaternion.identity);
+		smashInstance.GetComponent<ParticleSystem>().Play();
 
 	}
 }
