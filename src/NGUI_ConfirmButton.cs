@@ -18,8 +18,6 @@ public class NGUI_ConfirmButton : MonoBehaviour {
 	public void Clicked()
 	{
 
-		string LastHeroName = PlayerPrefs.GetString("HeroName");
-
 		nameBoard.PlayReverse();
 				startButton.SetActive(true);
 				levelItem.SetActive(true);
@@ -31,7 +29,6 @@ public class NGUI_ConfirmButton : MonoBehaviour {
 
 	void forceUpdate()
 	{
-		string nNameFromDefaults = PlayerPrefs.GetString("HeroName");
 	}
 
 }
